@@ -62,7 +62,7 @@ namespace ResxFileGenerator
         protected void DoTranslation(Language language, string resxFilePath)
         {
             var document = new XmlDocument();
-            document.Load(resxFilePath);
+            document.LoadXml(File.ReadAllText(resxFilePath));
             XmlNodeList nodeList = document.SelectNodes("//root/data");
             var totalNodes = nodeList.Count;
 
