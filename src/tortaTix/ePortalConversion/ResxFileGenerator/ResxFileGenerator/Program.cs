@@ -68,8 +68,8 @@ namespace ResxFileGenerator
 
             using (var reader = new ResXResourceReader(resxFilePath))
             {
-                var strFrench = resxFilePath.Replace("resx", "") + language.ToString().Substring(0, 2).ToLower() + ".resx";
-                using (var writer = new ResXResourceWriter(strFrench))
+                var outputFilePath = resxFilePath.Replace("resx", "") + language.ToString().Substring(0, 2).ToLower() + ".resx";
+                using (var writer = new ResXResourceWriter(outputFilePath))
                 {
                     // text value list
                     var enumerator = reader.GetEnumerator();
