@@ -30,13 +30,13 @@ namespace ResxFileGenerator
                     {
                         var p = new Program();
                         // Japanese 
-                        Console.WriteLine("Conversion of file started: {0} {1}", $"{file}", " to Japanese");
-                        p.DoTranslation(Language.Japanese, $"{file}");
+                        Console.WriteLine("Conversion of file started: {0} {1}", file, " to Japanese");
+                        p.DoTranslation(Language.Japanese, file);
                         Console.WriteLine("Conversion of file completed.");
 
                         // French 
-                        Console.WriteLine("Conversion of file started: {0} {1}", $"{file}", " to French");
-                        p.DoTranslation(Language.French, $"{file}");
+                        Console.WriteLine("Conversion of file started: {0} {1}", file, " to French");
+                        p.DoTranslation(Language.French, file);
                         Console.WriteLine("Conversion of file completed.");
                     }
                     Console.WriteLine("");
@@ -72,7 +72,6 @@ namespace ResxFileGenerator
                 using (var writer = new ResXResourceWriter(outputFilePath))
                 {
                     // text value list
-                    var enumerator = reader.GetEnumerator();
                     var enumeratorText = reader.GetEnumerator();
                     while (enumeratorText.MoveNext())
                     {
